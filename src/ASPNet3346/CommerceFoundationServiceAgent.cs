@@ -4,7 +4,6 @@ using Microsoft.Commerce.Common;
 using Microsoft.Commerce.Common.MessageBuilders;
 using Microsoft.Commerce.Contracts;
 using Microsoft.Commerce.Contracts.Messages;
-using Microsoft.Commerce.Contracts.Messages.Catalog;
 
 namespace ASPNet3346
 {

@@ -8,7 +8,6 @@ namespace ASPNet3346
     using System.Linq;
     
     using Microsoft.CommerceServer.Catalog;
-    using Microsoft.CommerceServer.CatalogRuntime;
     using Microsoft.CommerceServer.Runtime;
 
     using Microsoft.Commerce.Common;

@@ -5,7 +5,6 @@ using Microsoft.Commerce.Contracts.Messages;
 using Microsoft.CommerceServer.Catalog;
 using Microsoft.Commerce.Common;
 using System.Linq;
-using Microsoft.Commerce.Contracts.Messages.Catalog;
 
 namespace ASPNet3346
 {

@@ -3,8 +3,6 @@ using Microsoft.Commerce.Common.MessageBuilders;
 using Microsoft.Commerce.Contracts;
 using Microsoft.Commerce.Contracts.Messages;
 using Microsoft.CommerceServer.Catalog;
-using Microsoft.Commerce.Env;
-using Microsoft.CommerceServer.Runtime.Orders;
 using System.Linq;
 
 namespace ASPNet3346
@@ -76,6 +74,14 @@ namespace ASPNet3346
             // RootCategory is a single CommerceRelationship, unlike the ChildCategories list, so
             // its Target is read directly.
             DisplayHelper.DisplayValue("Category DisplayName", category.Properties["DisplayName"].ToString(), Response);
+        }
+
+        /// <summary>
+        /// Writes the catalog and its root category through GetRootCategory.
+        /// </summary>
+        protected void btnRootCategory_Click(Object sender, EventArgs e)
+        {
+            GetRootCategory();
         }
 
         /// <summary>

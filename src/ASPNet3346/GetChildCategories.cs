@@ -10,7 +10,6 @@ namespace ASPNet3346
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
 
-    using Microsoft.CommerceServer.CatalogRuntime;
     using Microsoft.CommerceServer.Catalog;
     using Microsoft.CommerceServer.Runtime;
 

@@ -4,8 +4,6 @@ using Microsoft.Commerce.Common.MessageBuilders;
 using Microsoft.Commerce.Contracts;
 using Microsoft.Commerce.Contracts.Messages;
 using Microsoft.CommerceServer.Catalog;
-using Microsoft.Commerce.Env;
-using Microsoft.CommerceServer.Runtime.Orders;
 
 namespace ASPNet3346
 {
