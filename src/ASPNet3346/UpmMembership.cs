@@ -39,7 +39,7 @@ namespace ASPNet3346
                 // LastLockoutDate is a DateTime value type, so this check is always true and the
                 // date is always written.
                 if (user.LastLockoutDate != null)
-                    DisplayHelper.DisplayValue(" Locked Date  ", user.LastLockoutDate.ToString("dd/MMM/yyyy hh:mm:ss"), Response);
+                    DisplayHelper.DisplayValue(" Locked Date  ", user.LastLockoutDate.ToString("dd/MMM/yyyy HH:mm:ss"), Response);
 
             }
 
