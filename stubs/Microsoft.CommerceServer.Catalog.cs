@@ -111,25 +111,25 @@ namespace Microsoft.CommerceServer.Catalog
     }
 
     /// <summary>
-    /// One row a catalog item.
+    /// One row a catalog item, holding its name only: the display name is not returned.
     /// </summary>
     public class CatalogItemsDataSet
     {
         internal CatalogItemsDataSet(IEnumerable<XElement> items)
         {
-            this.CatalogItems = items.Select(i => new CatalogItem((string)i.Attribute("DisplayName"))).ToList();
+            this.CatalogItems = items.Select(i => new CatalogItem((string)i.Attribute("Id"))).ToList();
         }
 
         public List<CatalogItem> CatalogItems { get; private set; }
 
         public class CatalogItem
         {
-            internal CatalogItem(string displayName)
+            internal CatalogItem(string categoryName)
             {
-                this.DisplayName = displayName;
+                this.CategoryName = categoryName;
             }
 
-            public string DisplayName { get; private set; }
+            public string CategoryName { get; private set; }
         }
     }
 

@@ -26,7 +26,7 @@ namespace ASPNet3346
             // Each row of the dataset is one child category of the root.
             foreach (CatalogItemsDataSet.CatalogItem item in categoryDataSet.CatalogItems)
             {
-                DisplayHelper.DisplayValue("DisplayName", item.DisplayName, Response);
+                DisplayHelper.DisplayValue("CategoryName", item.CategoryName, Response);
             }
         }
         /// <summary>

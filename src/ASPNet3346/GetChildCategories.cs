@@ -31,7 +31,7 @@ namespace ASPNet3346
             foreach (CatalogItemsDataSet.CatalogItem childCategory in category.ChildCategories.DataSet.CatalogItems)
             {
                 {
-                    DisplayHelper.DisplayValue("DisplayName", childCategory.DisplayName, Response);
+                    DisplayHelper.DisplayValue("CategoryName", childCategory.CategoryName, Response);
                 }
             }
         }
