@@ -47,7 +47,7 @@ namespace Microsoft.Samples.Commerce.Catalog.CommerceEntities
         {
             // The property is stored under the name "Image_FileName", which differs from the C#
             // property name. Use PropertyName.ImageFileName so the two stay in step.
-            set { CommerceEntity.SetPropertyValue("Image_FileName", value != null ? value : null); }
+            set { CommerceEntity.SetPropertyValue("Image_FileName", value); }
             get { return (String)CommerceEntity.GetPropertyValue("Image_FileName"); }
         }
 
