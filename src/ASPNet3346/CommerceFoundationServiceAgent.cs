@@ -20,7 +20,7 @@ namespace ASPNet3346
         /// <summary>
         /// One agent instance is shared by all requests because the field is static.
         /// </summary>
-        static OperationServiceAgent operationServiveAgent = new OperationServiceAgent();
+        static OperationServiceAgent operationServiceAgent = new OperationServiceAgent();
 
         public static CommerceResponse Execute(CommerceBaseBuilder operation)
         {
@@ -28,7 +28,7 @@ namespace ASPNet3346
             ParameterChecker.CheckForNull(operation, "operation");
 
             // Convert the operation to a CommerceRequest and pass it to the OperationServiceAgent.
-            return operationServiveAgent.ProcessRequest(
+            return operationServiceAgent.ProcessRequest(
                 GetCurrentRequestContext(),
                 operation.ToRequest());
         }
