@@ -30,9 +30,7 @@ namespace ASPNet3346
             // a Category object.
             foreach (CatalogItemsDataSet.CatalogItem childCategory in category.ChildCategories.DataSet.CatalogItems)
             {
-                {
-                    DisplayHelper.DisplayValue("CategoryName", childCategory.CategoryName, Response);
-                }
+                DisplayHelper.DisplayValue("CategoryName", childCategory.CategoryName, Response);
             }
         }
 
